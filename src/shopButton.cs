@@ -19,8 +19,7 @@ public class shopButton : MonoBehaviour {
     public int index;
     public PaySelect payselect;
     /// <summary>
-    /// PayForSelect orders with these field values. OnClick's locals of the same names leave them
-    /// unchanged.
+    /// PayForSelect orders with these field values, which OnClick sets for the item clicked last.
     /// </summary>
     string alreadyBuy = "STR_SHOP_ALREADY_BUY";
     string _goodsid = "goods01";
@@ -65,10 +64,10 @@ public class shopButton : MonoBehaviour {
         {
             return;
         }
-        string _goodsid = "goods01";
-        string _Price = "6.00";
-        string _goodName = "不倒翁";
-        string _goodDec = "体力回复速度增加２倍";
+        _goodsid = "goods01";
+        _Price = "6.00";
+        _goodName = "不倒翁";
+        _goodDec = "体力回复速度增加２倍";
         // Index 4 selects goods04. Any other index keeps the goods01 values above.
         if (index == 1)
         {

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+// Only looked up by scriptManager.
+public class effectManager : MonoBehaviour {
+}
