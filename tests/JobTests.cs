@@ -160,13 +160,14 @@ public class JobTests
     }
 
     [Theory]
-    [InlineData(true, "1", false, "shop_bg_admove", true, true, true)]
-    [InlineData(true, "8", true, "shop_bg_channel8", true, false, false)]
-    [InlineData(false, "1", false, "shop_bg", false, false, true)]
-    public void ShopWindow_BackgroundAndItemsByChannel_RestoreWhileAnItemIsUnowned(bool adMove, string channel, bool ownAll, string background, bool qfs, bool adMoveShown, bool restore)
+    [InlineData(true, "1", true, false, "shop_bg_admove", true, true, true)]
+    [InlineData(true, "8", true, true, "shop_bg_channel8", true, false, false)]
+    [InlineData(false, "1", false, false, "shop_bg", false, false, false)]
+    public void ShopWindow_BackgroundAndItemsByChannel_RestoreWhileNeededAndAnItemIsUnowned(bool adMove, string channel, bool needRestore, bool ownAll, string background, bool qfs, bool adMoveShown, bool restore)
     {
         Load();
         CalveRo.isNeedADMove = adMove;
+        CalveRo.isNeedRestore = needRestore;
         DJPay.Instance.ChannelID = channel;
         gameManager.hasShopItem = new[] { true, true, true, ownAll };
         Run("click shopOpenButton");
@@ -174,15 +175,6 @@ public class JobTests
         Assert.Equal(qfs, GameObject.Find("QFS") != null);
         Assert.Equal(adMoveShown, GameObject.Find("shopButton4") != null);
         Assert.Equal(restore, GameObject.Find("Restore") != null);
-    }
-
-    [Fact]
-    public void ShopWindow_RestoreHiddenWhenNotNeeded()
-    {
-        Load();
-        CalveRo.isNeedRestore = false;
-        Run("click shopOpenButton");
-        Assert.Null(GameObject.Find("Restore"));
     }
 
     [Fact]
@@ -265,15 +257,6 @@ public class JobTests
     }
 
     [Fact]
-    public void WritePermission_GrantedOpensTheShareWindow()
-    {
-        Load();
-        AndroidDevice.permissions.Add("android.permission.WRITE_EXTERNAL_STORAGE");
-        Assert.DoesNotContain("MessageBox", Run("click camera"));
-        Assert.NotNull(GameObject.Find("SnsWindow(Clone)"));
-    }
-
-    [Fact]
     public void WritePermission_NotGranted_ExplainsAndAsks_DenyShowsTheError_AllowOpensTheShareWindow()
     {
         Load();
@@ -284,7 +267,8 @@ public class JobTests
 
         Run("click camera", "send PermissionDialog Allow");
         Assert.NotNull(GameObject.Find("SnsWindow(Clone)"));
-        Assert.Contains("CheckPermission...true", Run("click camera"));
+        Assert.DoesNotContain("MessageBox", Run("click camera"));
+        Assert.Equal(2, Engine.Objects.Count(g => g.name == "SnsWindow(Clone)"));
     }
 
     [Fact]
