@@ -195,11 +195,7 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition { get; set; }
 
-        public Transform parent
-        {
-            get => parentTransform;
-            set => SetParent(value);
-        }
+        public Transform parent => parentTransform;
 
         public void SetParent(Transform p)
         {
@@ -381,7 +377,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToArray())
             {
-                if (!go.activeInHierarchy || b.destroyed)
+                if (!go.activeInHierarchy)
                 {
                     b.live = false;
                     continue;
