@@ -82,9 +82,7 @@ public class localizeManager : MonoBehaviour {
     public float GetFontWidth() {
         
         // Returns 23 whatever currentLanguage is.
-        float width = 23;
-
-        return width;
+        return 23;
     }
 
 }

@@ -68,8 +68,6 @@ public class permissionChecker : MonoBehaviour
         // Only the ok button is offered. Its localized label is compared, so the request starts
         // once the user dismisses the dialog.
         NativeDialogs.Instance.ShowMessageBox(string.Empty, writePermissionInfo, new string[] { ok }, false, (button) => {
-            string message = string.Empty;
-            message = "Pressed button is " + button;
             if ( button == ok ){
                 requestPermission();
                 Debug.Log("Pressed button is " + button);

@@ -135,8 +135,7 @@ public class shopButton : MonoBehaviour {
         scriptManager.cookPointManagerScript.setText();
         button.interactable = false;
         text.text = scriptManager.localizeManagerScript.GetString(alreadyBuy);
-        bool hasItem = true;
-        scriptManager.gameManagerScript.AddShopItem(index-1, hasItem);
+        scriptManager.gameManagerScript.AddShopItem(index-1, true);
         // Find only sees active objects, so an already hidden window is skipped.
         if (GameObject.Find("shopWindow"))
         {
